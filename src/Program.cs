@@ -4,9 +4,9 @@ using OpenAI;
 using QuaviNia.XTime.AICharacter;
 
 var builder = WebApplication.CreateBuilder(args);
-var ai = builder.Configuration.GetSection("AI");
 builder.Services.AddDbContext<AICharacterDbContext>(options => options.UseSqlite(builder.Configuration.GetConnectionString("Default")));
-builder.Services.AddSingleton(new OpenAIClient(new ApiKeyCredential(ai["ApiKey"]), new OpenAIClientOptions { Endpoint = new Uri(ai["BaseUrl"]) }));
+builder.Services.AddSingleton(new OpenAIClient(new ApiKeyCredential(builder.Configuration["AI:ApiKey"]),
+    new OpenAIClientOptions { Endpoint = new Uri(builder.Configuration["AI:BaseUrl"]) }));
 builder.Services.AddAuthentication().AddJwtBearer();
 builder.Services.AddAuthorization(options =>
 {

@@ -3,7 +3,6 @@ using System.Reflection;
 using System.Security.Claims;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.ApplicationModels;
-using Microsoft.AspNetCore.Mvc.ApplicationParts;
 using Microsoft.AspNetCore.Mvc.Filters;
 using Microsoft.AspNetCore.Mvc.ModelBinding;
 using Microsoft.Extensions.DependencyInjection;
@@ -27,7 +26,7 @@ namespace Volo.Abp.AspNetCore.Mvc
         }
     }
 
-    // Remote service clients send the input of POST and PUT actions as the JSON body.
+    // Remote service clients send the input of POST and PUT actions as JSON.
     public class RemoteServiceBodyConvention : IActionModelConvention
     {
         public void Apply(ActionModel action)
@@ -36,7 +35,7 @@ namespace Volo.Abp.AspNetCore.Mvc
             {
                 foreach (var parameter in action.Parameters.Where(p => p.ParameterType.IsClass))
                 {
-                    parameter.BindingInfo = BindingInfo.GetBindingInfo([new FromBodyAttribute()]);
+                    parameter.BindingInfo = new BindingInfo { BindingSource = BindingSource.Body };
                 }
             }
         }
@@ -62,9 +61,7 @@ namespace Volo.Abp.AspNetCore.Mvc
     {
         public static IMvcBuilder AddApplicationPartIfNotExists(this IMvcBuilder builder, Assembly assembly)
         {
-            return builder.PartManager.ApplicationParts.OfType<AssemblyPart>().Any(p => p.Assembly == assembly)
-                ? builder
-                : builder.AddApplicationPart(assembly);
+            return builder.PartManager.ApplicationParts.Any(p => p.Name == assembly.GetName().Name) ? builder : builder.AddApplicationPart(assembly);
         }
     }
 }

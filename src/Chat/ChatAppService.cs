@@ -29,11 +29,10 @@ public class ChatAppService(OpenAIClient client, IConfiguration configuration, I
 
     public async Task<byte[]> CreateAudioAsync(CreateChatDto input)
     {
-        var reply = await CreateAsync(input).ConfigureAwait(false);
         var character = await charactersAppService.SelectAsync(input.CharacterId).ConfigureAwait(false);
         var timbre = await timbresAdminAppService.GetAsync(character.TimbreId).ConfigureAwait(false);
         BinaryData speech = await client.GetAudioClient(configuration["AI:SpeechModel"])
-            .GenerateSpeechAsync(reply, new GeneratedSpeechVoice(timbre.Voice)).ConfigureAwait(false);
+            .GenerateSpeechAsync(await CreateAsync(input).ConfigureAwait(false), new GeneratedSpeechVoice(timbre.Voice)).ConfigureAwait(false);
         return speech.ToArray();
     }
 
