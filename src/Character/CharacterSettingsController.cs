@@ -10,7 +10,7 @@ namespace QuaviNia.XTime.AICharacter.Character
 {
     [Area(AICharacterRemoteServiceConsts.ModuleName)]
     [RemoteService(Name = AICharacterRemoteServiceConsts.RemoteServiceName)]
-    [Route($"api/ai-character/app/character-settings")]
+    [Route("api/ai-character/app/character-settings")]
     [Authorize]
     public class CharacterSettingsController : AICharacterController
     {

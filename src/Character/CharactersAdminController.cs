@@ -10,7 +10,7 @@ namespace QuaviNia.XTime.AICharacter.Character
 {
     [Area(AICharacterRemoteServiceConsts.ModuleName)]
     [RemoteService(Name = AICharacterRemoteServiceConsts.RemoteServiceName)]
-    [Route($"api/ai-character/admin/characters")]
+    [Route("api/ai-character/admin/characters")]
     [Authorize("AICharacter.Admin.Characters")]
     public class CharactersAdminController : AICharacterController
     {

@@ -10,7 +10,7 @@ namespace QuaviNia.XTime.AICharacter.Character
 {
     [Area(AICharacterRemoteServiceConsts.ModuleName)]
     [RemoteService(Name = AICharacterRemoteServiceConsts.RemoteServiceName)]
-    [Route($"api/ai-character/app/characters")]
+    [Route("api/ai-character/app/characters")]
     [Authorize]
     public class CharactersController : AICharacterController
     {

@@ -10,7 +10,7 @@ namespace QuaviNia.XTime.AICharacter.Character
 {
     [Area(AICharacterRemoteServiceConsts.ModuleName)]
     [RemoteService(Name = AICharacterRemoteServiceConsts.RemoteServiceName)]
-    [Route($"api/ai-character/admin/timbres")]
+    [Route("api/ai-character/admin/timbres")]
     [Authorize("AICharacter.Admin.Timbres")]
     public class TimbresAdminController : AICharacterController
     {

@@ -10,7 +10,7 @@ namespace QuaviNia.XTime.AICharacter.Character
 {
     [Area(AICharacterRemoteServiceConsts.ModuleName)]
     [RemoteService(Name = AICharacterRemoteServiceConsts.RemoteServiceName)]
-    [Route($"api/ai-character/app/timbres")]
+    [Route("api/ai-character/app/timbres")]
     [Authorize]
     public class TimbresAppController : AICharacterController
     {

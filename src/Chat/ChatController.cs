@@ -9,7 +9,7 @@ namespace QuaviNia.XTime.AICharacter.Chat;
 
 [Area(AICharacterRemoteServiceConsts.ModuleName)]
 [RemoteService(Name = AICharacterRemoteServiceConsts.RemoteServiceName)]
-[Route($"api/ai-character/app/chat")]
+[Route("api/ai-character/app/chat")]
 [Authorize]
 public class ChatController : AICharacterController
 {
